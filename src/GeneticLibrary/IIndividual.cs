@@ -1,0 +1,11 @@
+namespace GeneticLibrary
+{
+	public interface IIndividual
+	{
+		void InitializeIndividual();
+        void DecodeChromsome();
+        void CalculatePunishment();
+
+        void Mutate();		
+	}
+}
