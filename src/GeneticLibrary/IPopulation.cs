@@ -1,0 +1,8 @@
+namespace GeneticLibrary
+{
+	public interface IPopulation
+	{
+		void CalculatePunishment();
+		void Optimize(ref int Iterations);
+	}
+}

@@ -1,0 +1,55 @@
+using Xunit;
+
+namespace GeneticLibrary.Tests
+{
+    public class TestIndividual : BinaryIndividual
+    {
+        public TestIndividual(int Precision, int Max, int Min, int Genes, int NumberOfMutations)
+            : base(Precision, Max, Min, Genes, NumberOfMutations)
+        {
+        }
+
+        public int[] Values
+        {
+            get
+            {
+                return _values;
+            }
+        }
+    }
+
+    public class BinaryIndividualTests
+    {
+        [Fact]
+        public void GenerateGivesBitsOfTheLengthAsked()
+        {
+            string bits = RandomBinaryString.Generate(50);
+
+            Assert.Equal(50, bits.Length);
+            Assert.Matches("^[01]*$", bits);
+        }
+
+        [Fact]
+        public void DecodeChromsomeScalesEachGeneOntoItsRange()
+        {
+            TestIndividual individual = new TestIndividual(2, 9, 3, 5, 1);
+            individual.Chromosome = "0001101111";
+
+            individual.DecodeChromsome();
+
+            Assert.Equal(new int[] { 3, 5, 7, 9, 9 }, individual.Values);
+        }
+
+        [Fact]
+        public void MutateOnlyFlipsBits()
+        {
+            TestIndividual individual = new TestIndividual(2, 3, 0, 4, 3);
+            individual.Chromosome = "00000000";
+
+            individual.Mutate();
+
+            Assert.Matches("^[01]{8}$", individual.Chromosome);
+            Assert.Contains('1', individual.Chromosome);
+        }
+    }
+}
