@@ -58,7 +58,7 @@ namespace GeneticLibrary
         public virtual void DecodeChromsome()
         {
             string chromosomePart = "";
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < _genes; i++)
             {
                 chromosomePart = _chromosome.Substring(i * _precision, _precision);
                 _values[i] = _binaryChromosome.DecodeChromosome(chromosomePart);
@@ -84,6 +84,7 @@ namespace GeneticLibrary
                     bitPosition = _random.Next(temporaryString.Length);
                 }
                 while (mutationPlaces.Contains(bitPosition));
+                mutationPlaces.Add(bitPosition);
 
                 mutatedChromosome[bitPosition] = Mutation.MutateBit(mutatedChromosome[bitPosition]);
                 i++;

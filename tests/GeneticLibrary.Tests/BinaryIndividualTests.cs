@@ -32,24 +32,23 @@ namespace GeneticLibrary.Tests
         [Fact]
         public void DecodeChromsomeScalesEachGeneOntoItsRange()
         {
-            TestIndividual individual = new TestIndividual(2, 9, 3, 5, 1);
-            individual.Chromosome = "0001101111";
+            TestIndividual individual = new TestIndividual(2, 9, 3, 7, 1);
+            individual.Chromosome = "00011011111000";
 
             individual.DecodeChromsome();
 
-            Assert.Equal(new int[] { 3, 5, 7, 9, 9 }, individual.Values);
+            Assert.Equal(new int[] { 3, 5, 7, 9, 9, 7, 3 }, individual.Values);
         }
 
         [Fact]
-        public void MutateOnlyFlipsBits()
+        public void MutateFlipsNumberOfMutationsDistinctBits()
         {
-            TestIndividual individual = new TestIndividual(2, 3, 0, 4, 3);
+            TestIndividual individual = new TestIndividual(2, 3, 0, 4, 8);
             individual.Chromosome = "00000000";
 
             individual.Mutate();
 
-            Assert.Matches("^[01]{8}$", individual.Chromosome);
-            Assert.Contains('1', individual.Chromosome);
+            Assert.Equal("11111111", individual.Chromosome);
         }
     }
 }
