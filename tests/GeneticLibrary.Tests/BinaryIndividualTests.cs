@@ -16,6 +16,12 @@ namespace GeneticLibrary.Tests
                 return _values;
             }
         }
+
+        public override void CalculatePunishment()
+        {
+            DecodeChromsome();
+            _punishment = _values[0];
+        }
     }
 
     public class BinaryIndividualTests
