@@ -19,7 +19,7 @@ namespace GeneticLibrary
 		{
             _precision = Precision;
             _binaryChromosome = new BinaryChromosome(Precision, Max, Min);
-            _random = new Random((int)(DateTime.Today.Ticks % int.MaxValue));
+            _random = new Random();
             _genes = Genes;
             _numberOfMutations = NumberOfMutations;
             _values = new int[Genes];              

@@ -55,6 +55,16 @@ namespace GeneticLibrary.Tests
             individual.Mutate();
 
             Assert.Equal("11111111", individual.Chromosome);
+
+            TestIndividual first = new TestIndividual(8, 255, 0, 8, 4);
+            TestIndividual second = new TestIndividual(8, 255, 0, 8, 4);
+            first.Chromosome = second.Chromosome = new string('0', 64);
+            for (int i = 0; i < 5; i++)
+            {
+                first.Mutate();
+                second.Mutate();
+            }
+            Assert.NotEqual(first.Chromosome, second.Chromosome);
         }
     }
 }
