@@ -71,9 +71,8 @@ namespace GeneticLibrary
         
 		public virtual void Mutate()
 		{
-            string temporaryString = _chromosome;
-            char[] mutatedChromosome = new char[temporaryString.Length];
-            temporaryString.CopyTo(0, mutatedChromosome, 0, temporaryString.Length);
+            char[] mutatedChromosome = new char[_chromosome.Length];
+            _chromosome.CopyTo(0, mutatedChromosome, 0, _chromosome.Length);
 
             ArrayList mutationPlaces = new ArrayList();
             int bitPosition=0;
@@ -81,7 +80,7 @@ namespace GeneticLibrary
             {
                 do
                 {
-                    bitPosition = _random.Next(temporaryString.Length);
+                    bitPosition = _random.Next(_chromosome.Length);
                 }
                 while (mutationPlaces.Contains(bitPosition));
                 mutationPlaces.Add(bitPosition);
